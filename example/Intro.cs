@@ -1,0 +1,61 @@
+// The host's part for the Intro scene: the camera, the objects that mainMenu's fields name, the
+// buttons that its taps compare names with, and the theme music prefab carrying ThemeMusic.
+using UnityEngine;
+
+public static class Intro
+{
+	static readonly string[] buttons = { "credits", "sound", "quit", "no", "yes", "spring", "spring1", "summer", "summer1",
+		"fall", "winter", "SMO", "fb", "tw", "st", "vd", "loon", "looff", "laen", "lauz", "01", "02" };
+
+	/// <summary>Loads Intro and creates its objects; mainMenu starts in the next frame.</summary>
+	public static mainMenu Load()
+	{
+		Application.LoadLevel("Intro");
+		Engine.Frame();
+		new GameObject("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0f, 0f, -10f);
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			GameObject button = new GameObject(buttons[i]);
+			button.transform.position = new Vector3(2f * (i + 1), 0f, 0f);
+			button.AddComponent<Collider>();
+		}
+		mainMenu menu = new GameObject("mainMenu").AddComponent<mainMenu>();
+		menu.uchuchchu = new GameObject[4];
+		menu.arrows = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			menu.arrows[i] = new GameObject("arrow" + i);
+			menu.uchuchchu[i] = new GameObject("uchuchchu" + i);
+			menu.uchuchchu[i].AddComponent<TextMesh>();
+			menu.uchuchchu[i].AddComponent<uchuchchuLevels>().ayiruv = 20 * i;
+		}
+		menu.popup1 = new GameObject("popup1");
+		menu.popup1mini = new GameObject("popup1mini");
+		menu.popup2mini = new GameObject("popup2mini");
+		menu.popupLoading = new GameObject("popupLoading");
+		menu.SMO = GameObject.Find("SMO");
+		menu.SMOarrow = new GameObject("SMOarrow");
+		menu.panel1 = new GameObject("panel1");
+		menu.panel2 = new GameObject("panel2");
+		menu.buttons = new GameObject("buttons");
+		menu.sound_disable = new GameObject("sound_disable");
+		menu.lod_on = GameObject.Find("loon");
+		menu.lod_off = GameObject.Find("looff");
+		menu.lan_en = GameObject.Find("laen");
+		menu.lan_uz = GameObject.Find("lauz");
+		menu.cloudFade = new GameObject("cloudFade");
+		menu.cloudFadeOut = new GameObject("cloudFadeOut");
+		menu.secondvideolocker = new GameObject("secondvideolocker");
+		menu.loadTexture = new GameObject("loadTexture");
+		menu.musicprefab = GameObject.Prefab("ThemeMusic");
+		menu.musicprefab.AddComponent<ThemeMusic>();
+		menu.musicprefab.audio.clip = new AudioClip("theme");
+		menu.menuFinishParticle = GameObject.Prefab("menuFinishParticle");
+		menu.fallFinishParticle = GameObject.Prefab("fallFinishParticle");
+		menu.planet = new GameObject("planet");
+		menu.planetmain = new GameObject("planetmain");
+		menu.planet1 = new Material("planet1");
+		menu.planet2 = new Material("planet2");
+		return menu;
+	}
+}
