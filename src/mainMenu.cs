@@ -118,24 +118,24 @@ public class mainMenu : MonoBehaviour {
 			lod_on.gameObject.renderer.enabled = true;
 			lod_on.collider.enabled = true;
 			lod_off.gameObject.renderer.enabled = false;
-			lod_off.gameObject.renderer.enabled = false;
+			lod_off.collider.enabled = false;
 				} else if (PreviewLabs.PlayerPrefs.GetInt ("lod") == 1) {
 			lod_on.gameObject.renderer.enabled = false;
 			lod_on.collider.enabled = false;
 			lod_off.gameObject.renderer.enabled = true;
-			lod_off.gameObject.renderer.enabled = true;	
+			lod_off.collider.enabled = true;	
 		}
 		
 		if (PreviewLabs.PlayerPrefs.GetInt ("language") == 0) {
 			lan_en.gameObject.renderer.enabled = true;
 			lan_en.collider.enabled = true;
 			lan_uz.gameObject.renderer.enabled = false;
-			lan_uz.gameObject.renderer.enabled = false;
+			lan_uz.collider.enabled = false;
 				} else if (PreviewLabs.PlayerPrefs.GetInt ("language") == 1) {
 			lan_en.gameObject.renderer.enabled = false;
 			lan_en.collider.enabled = false;
 			lan_uz.gameObject.renderer.enabled = true;
-			lan_uz.gameObject.renderer.enabled = true;
+			lan_uz.collider.enabled = true;
 		}
 
 

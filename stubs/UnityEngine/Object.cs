@@ -95,7 +95,7 @@ namespace UnityEngine
 			foreach (Component component in components)
 			{
 				T found = component as T;
-				if (found != null) return found;
+				if (!ReferenceEquals(found, null)) return found;
 			}
 			return null;
 		}
@@ -114,7 +114,7 @@ namespace UnityEngine
 		T Shortcut<T>() where T : Component, new()
 		{
 			T component = GetComponent<T>();
-			return component != null ? component : AddComponent<T>();
+			return ReferenceEquals(component, null) ? AddComponent<T>() : component;
 		}
 
 		public static GameObject Find(string name)
