@@ -25,8 +25,8 @@ public class picpocScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Any hit faster than magnituda plays the collision sound once per matching block, so up to
-	/// three times, but only Bird, Cat or Bunny lose 3 health.
+	/// Any hit faster than magnituda plays the collision sound once, but only Bird, Cat or Bunny
+	/// lose 3 health.
 	/// </summary>
 	void OnCollisionEnter (Collision coll)
 	{
@@ -48,7 +48,6 @@ public class picpocScript : MonoBehaviour {
 
 		if(coll.relativeVelocity.magnitude > magnituda)
 		{
-			audio.PlayOneShot(collisionSound);				
 			if(gameObject.name == "Cat")
 			{
 				if(collisionParticle != null)
@@ -61,7 +60,6 @@ public class picpocScript : MonoBehaviour {
 
 		if(coll.relativeVelocity.magnitude > magnituda)
 		{
-			audio.PlayOneShot(collisionSound);				
 			if(gameObject.name == "Bunny")
 			{
 				if(collisionParticle != null)
@@ -156,9 +154,8 @@ public class picpocScript : MonoBehaviour {
 
 	void EyePlay()
 	{
-		// The integer Random.Range(0, 1) always returns 0, so only the first entry of eyeAnims
-		// plays.
-		eye.animation.Play (eyeAnims [Random.Range (0, 1)]);
+		// The integer Random.Range leaves out its upper bound, so any entry of eyeAnims can play.
+		eye.animation.Play (eyeAnims [Random.Range (0, eyeAnims.Length)]);
 		eyebool = true;
 	}
 
