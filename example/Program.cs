@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-Intro.Load();
+Host.Intro();
 Engine.Run(1f);
 foreach (string name in args)
 {

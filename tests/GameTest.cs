@@ -21,22 +21,6 @@ public abstract class GameTest
 		}
 	}
 
-	/// <summary>Starts a scene as the host does: the level loads, then its camera is made.</summary>
-	protected static void Load(string level)
-	{
-		Application.LoadLevel(level);
-		Engine.Frame();
-		new GameObject("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0f, 0f, -10f);
-	}
-
-	protected static GameObject Button(string name, float x)
-	{
-		GameObject button = new GameObject(name);
-		button.transform.position = new Vector3(x, 0f, 0f);
-		button.AddComponent<Collider>();
-		return button;
-	}
-
 	protected static GameObject Prefab(string name)
 	{
 		GameObject prefab = GameObject.Prefab(name);

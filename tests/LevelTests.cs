@@ -10,7 +10,7 @@ public class LevelTests : GameTest
 	/// <summary>A level as its scene joins gameController and MoveScreen; it starts in the next frame.</summary>
 	void Level(string name)
 	{
-		Load(name);
+		Host.Scene(name);
 		game = new GameObject("gameController").AddComponent<gameController>();
 		move = new GameObject("MoveScreen").AddComponent<MoveScreen>();
 		game.win = 1;
@@ -19,7 +19,7 @@ public class LevelTests : GameTest
 		game.highScorePopup = move.popupHigh = new GameObject("popupHigh");
 		game.pausePopup = move.pausePopup = new GameObject("pausePopup");
 		game.helpPopup = move.helpPopup = new GameObject("helpPopup");
-		game.tutorial = move.tutorial = Button("tutorial", 16f);
+		game.tutorial = move.tutorial = Host.Button("tutorial", 16f);
 		game.prevLevel = move.prevLevel = "SpringLevels";
 		game.finishParticle = GameObject.Prefab("finishParticle");
 		game.particleTransform1 = new GameObject("particleTransform1");
@@ -127,13 +127,13 @@ public class LevelTests : GameTest
 	public void TapsClearBlocksAndChainsUntilTheLevelEndsAndBreakFruitAlways()
 	{
 		Level("3");
-		GameObject block = Button("delete", 2f);
-		Button("staticdelete", 4f);
-		Button("zanjir", 6f);
-		Button("kiwi", 8f);
-		Button("zanjir", 10f);
-		Button("delete", 12f);
-		Button("banana", 14f);
+		GameObject block = Host.Button("delete", 2f);
+		Host.Button("staticdelete", 4f);
+		Host.Button("zanjir", 6f);
+		Host.Button("kiwi", 8f);
+		Host.Button("zanjir", 10f);
+		Host.Button("delete", 12f);
+		Host.Button("banana", 14f);
 		Engine.Frame();
 
 		Tap("delete");
@@ -166,11 +166,11 @@ public class LevelTests : GameTest
 	[Fact]
 	public void DestroyerSwapsBlocksUntilTheLevelEndsAndNextClearsTheEnd()
 	{
-		Load("3");
+		Host.Scene("3");
 		destroyer taps = new GameObject("destroyer").AddComponent<destroyer>();
 		taps.dynamicMesh1 = GameObject.Prefab("dynamic");
-		Button("delete", 2f);
-		Button("next", 4f);
+		Host.Button("delete", 2f);
+		Host.Button("next", 4f);
 		gameController.winningMode = true;
 		Engine.Frame();
 
@@ -376,9 +376,9 @@ public class LevelTests : GameTest
 	{
 		PlayerPrefs.SetInt("level3score", 100);
 		Level("3");
-		Button("close", 2f);
-		Button("sound", 4f);
-		Button("quit", 6f);
+		Host.Button("close", 2f);
+		Host.Button("sound", 4f);
+		Host.Button("quit", 6f);
 		Engine.Frame();
 		Assert.Contains("high score:", GUI.labels);
 		Input.PressKey(KeyCode.Escape);
@@ -388,9 +388,9 @@ public class LevelTests : GameTest
 		Assert.Equal("SpringLevels", Application.loadedLevelName);
 
 		Level("3");
-		Button("close", 2f);
-		Button("sound", 4f);
-		Button("quit", 6f);
+		Host.Button("close", 2f);
+		Host.Button("sound", 4f);
+		Host.Button("quit", 6f);
 		Engine.Run(1.5f);
 		gameController.pausemode = gameController.winningMode = true;
 		Input.PressKey(KeyCode.Escape);
@@ -423,9 +423,9 @@ public class LevelTests : GameTest
 	public void HelpTutorialMarketAndRestarts()
 	{
 		Level("3");
-		Button("help", 2f);
-		Button("market", 6f);
-		Button("restart1", 8f);
+		Host.Button("help", 2f);
+		Host.Button("market", 6f);
+		Host.Button("restart1", 8f);
 		Engine.Frame();
 		Tap("help");
 		Assert.Equal("winnerPopup_in", game.tutorial.animation.lastPlayed);
@@ -453,7 +453,7 @@ public class LevelTests : GameTest
 		PlayerPrefs.SetInt("level" + level + "score", 100);
 		PlayerPrefs.SetInt("allscore", 1000);
 		Level(level);
-		Button("next", 2f);
+		Host.Button("next", 2f);
 		Engine.Frame();
 		gameController.score = score;
 		Engine.Frame();
@@ -473,7 +473,7 @@ public class LevelTests : GameTest
 		PlayerPrefs.SetInt("level3score", 100);
 		PlayerPrefs.SetInt("allscore", 1000);
 		Level("3");
-		Button("restart", 2f);
+		Host.Button("restart", 2f);
 		Engine.Frame();
 		gameController.score = 150;
 		Engine.Frame();

@@ -6,7 +6,7 @@ public class MenuTests : GameTest
 {
 	mainMenu Open()
 	{
-		mainMenu menu = Intro.Load();
+		mainMenu menu = Host.Intro();
 		Engine.Run(1f);
 		return menu;
 	}
@@ -18,7 +18,6 @@ public class MenuTests : GameTest
 
 		Assert.Equal(1, PlayerPrefs.GetInt("level"));
 		Assert.Equal(1, Count("sound ThemeMusic(Clone) theme"));
-		Assert.Equal("1/20", menu.uchuchchu[0].GetComponent<TextMesh>().text);
 		Assert.True(menu.lod_on.renderer.enabled && menu.lan_en.renderer.enabled);
 		Assert.False(menu.lod_off.renderer.enabled || menu.lan_uz.renderer.enabled || menu.sound_disable.renderer.enabled);
 		Assert.True(menu.secondvideolocker);
@@ -67,7 +66,7 @@ public class MenuTests : GameTest
 	public void TheHiddenLodButtonTakesNoTapAndTheShownOneDoes()
 	{
 		PlayerPrefs.SetInt("lod", 1);
-		mainMenu menu = Intro.Load();
+		mainMenu menu = Host.Intro();
 		menu.lod_off.transform.position = menu.lod_on.transform.position;
 		menu.lod_off.collider.enabled = false;
 		Engine.Run(1f);

@@ -6,7 +6,7 @@ public class SceneTests : GameTest
 {
 	static cutscene Cutscene(string level)
 	{
-		Load(level);
+		Host.Scene(level);
 		cutscene scene = new GameObject("cutscene").AddComponent<cutscene>();
 		scene.uzbMesh = new GameObject("uzbMesh");
 		scene.engMesh = new GameObject("engMesh");
@@ -55,7 +55,7 @@ public class SceneTests : GameTest
 	public void CreditsShowTheirLanguageAndOpenEachCreditsPage(int language, string texture, string textureOver)
 	{
 		PlayerPrefs.SetInt("language", language);
-		Load("Credits");
+		Host.Scene("Credits");
 		creditslanguage credits = new GameObject("credits").AddComponent<creditslanguage>();
 		credits.mater = new Material("mater");
 		credits.materOver = new Material("materOver");
@@ -63,8 +63,8 @@ public class SceneTests : GameTest
 		credits.uz = new Texture("uz");
 		credits.enOver = new Texture("enOver");
 		credits.uzOver = new Texture("uzOver");
-		for (int i = 1; i <= 12; i++) Button("credit" + i, 2f * i);
-		Button("title", 30f);
+		for (int i = 1; i <= 12; i++) Host.Button("credit" + i, 2f * i);
+		Host.Button("title", 30f);
 		Engine.Frame();
 		Assert.Equal(texture, credits.mater.mainTexture.name);
 		Assert.Equal(textureOver, credits.materOver.mainTexture.name);
@@ -78,14 +78,14 @@ public class SceneTests : GameTest
 
 	static levelSelector LevelList()
 	{
-		Load("SpringLevels");
+		Host.Scene("SpringLevels");
 		levelSelector list = new GameObject("levelSelector").AddComponent<levelSelector>();
 		list.popupLoading = new GameObject("popupLoading");
 		list.fade = new GameObject("fade");
 		list.musicprefab = Prefab("ThemeMusic");
 		list.musicprefab.AddComponent<ThemeMusic>();
-		Button("5", 2f);
-		Button("lock", 4f);
+		Host.Button("5", 2f);
+		Host.Button("lock", 4f);
 		Engine.Run(0.1f);
 		return list;
 	}
@@ -94,7 +94,7 @@ public class SceneTests : GameTest
 	public void LevelListRemovesOneLockPerLevelReached()
 	{
 		PlayerPrefs.SetInt("level", 23);
-		Load("SpringLevels");
+		Host.Scene("SpringLevels");
 		LevelLock locks = new GameObject("locks").AddComponent<LevelLock>();
 		locks.objects = new GameObject[20];
 		locks.summerObjects = new GameObject[20];
@@ -152,7 +152,7 @@ public class SceneTests : GameTest
 	public void SeasonCompleteShowsItsArtMakesFourBurstsAndReturnsToIntro(int language, string shown, string hidden)
 	{
 		PlayerPrefs.SetInt("language", language);
-		Load("FirstSeasonCompleted");
+		Host.Scene("FirstSeasonCompleted");
 		FirstSeasonCompleteScript season = new GameObject("season").AddComponent<FirstSeasonCompleteScript>();
 		season.summer = new GameObject("summer");
 		season.yoz = new GameObject("yoz");
@@ -190,7 +190,7 @@ public class SceneTests : GameTest
 	public void TextAndArtFollowTheLanguage(int language, string text, bool uzLeft, bool enLeft, string material)
 	{
 		PlayerPrefs.SetInt("language", language);
-		Load("SummerLevelsLocked");
+		Host.Scene("SummerLevelsLocked");
 		GameObject title = new GameObject("title");
 		title.AddComponent<TextMesh>();
 		languageController controller = title.AddComponent<languageController>();

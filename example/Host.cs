@@ -1,24 +1,34 @@
-// The host's part for the Intro scene: the camera, the objects that mainMenu's fields name, the
-// buttons that its taps compare names with, and the theme music prefab carrying ThemeMusic.
+// The host's part that Unity's scenes play: starting a scene with its camera, tappable buttons, and
+// the Intro scene's objects that mainMenu's fields name, its buttons and the theme music prefab.
 using UnityEngine;
 
-public static class Intro
+public static class Host
 {
 	static readonly string[] buttons = { "credits", "sound", "quit", "no", "yes", "spring", "spring1", "summer", "summer1",
 		"fall", "winter", "SMO", "fb", "tw", "st", "vd", "loon", "looff", "laen", "lauz", "01", "02" };
 
-	/// <summary>Loads Intro and creates its objects; mainMenu starts in the next frame.</summary>
-	public static mainMenu Load()
+	/// <summary>Starts a scene as the host does: the level loads, then its camera is made.</summary>
+	public static void Scene(string level)
 	{
-		Application.LoadLevel("Intro");
+		Application.LoadLevel(level);
 		Engine.Frame();
 		new GameObject("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0f, 0f, -10f);
-		for (int i = 0; i < buttons.Length; i++)
-		{
-			GameObject button = new GameObject(buttons[i]);
-			button.transform.position = new Vector3(2f * (i + 1), 0f, 0f);
-			button.AddComponent<Collider>();
-		}
+	}
+
+	/// <summary>A tappable object: a collider at its own place.</summary>
+	public static GameObject Button(string name, float x)
+	{
+		GameObject button = new GameObject(name);
+		button.transform.position = new Vector3(x, 0f, 0f);
+		button.AddComponent<Collider>();
+		return button;
+	}
+
+	/// <summary>Loads Intro and creates its objects; mainMenu starts in the next frame.</summary>
+	public static mainMenu Intro()
+	{
+		Scene("Intro");
+		for (int i = 0; i < buttons.Length; i++) Button(buttons[i], 2f * (i + 1));
 		mainMenu menu = new GameObject("mainMenu").AddComponent<mainMenu>();
 		menu.uchuchchu = new GameObject[4];
 		menu.arrows = new GameObject[4];
