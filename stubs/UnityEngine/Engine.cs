@@ -89,6 +89,7 @@ namespace UnityEngine
 			frames = 0;
 			Time.time = 0;
 			output.Clear();
+			GUI.labels.Clear();
 			Application.levels.Clear();
 			Application.loadedLevelName = "";
 			AudioListener.volume = 1f;
