@@ -82,10 +82,12 @@ public class MoveScreen : MonoBehaviour {
 		volumingup = true;
 		AudioListener.volume = 0f;
 	
-		// A "sound" pref of 0 means sound on, so the disabled overlay stays hidden.
+		// A "sound" pref of 0 means sound on, so the disabled overlay stays hidden and the listener
+		// is unmuted.
 		if(PlayerPrefs.GetInt("sound") == 0)
 		{
 			sound_disable.renderer.enabled = false;
+			AudioListener.volume = 1f;
 		}else{
 			sound_disable.renderer.enabled = true;
 		}
@@ -346,11 +348,11 @@ void TapSelect ()
 			}
 			if(rotateVelocityX != 0f || rotateVelocityY != 0f) {
 				// Lerp clamps its progress, so speed falls linearly to 0 over itemInertiaDuration.
-				// Velocities are zeroed once progress reaches inertiaDuration (0.5).
+				// Velocities are zeroed once progress is complete.
 				float rotateProgress = (Time.time - itemTimeTouchPhaseEnded) / itemInertiaDuration;
 				float speedX = Mathf.Lerp(rotateVelocityX, 0f, rotateProgress);
 				float speedY = Mathf.Lerp(rotateVelocityY, 0f, rotateProgress);
-				if(rotateProgress >= inertiaDuration) {
+				if(rotateProgress >= 1f) {
 					rotateVelocityX = 0f;
 					rotateVelocityY = 0f;
 				}

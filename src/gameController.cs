@@ -105,9 +105,9 @@ private GameObject thememusic;
 				Invoke("PreviousLevel",1);	
 			}
 			}
-		// Win requires every counter at or below zero; -100 is the sentinel set after a win so
-		// this block runs only once.
-		if(winningCount <= 0 && winningCount > -100 && birdCount <= 0 && birdCount > -100
+		// Win requires every counter at or below zero and no lose shown (winningMode); -100 is the
+		// sentinel set after a win so this block runs only once.
+		if(!winningMode && winningCount <= 0 && winningCount > -100 && birdCount <= 0 && birdCount > -100
 			&& catCount <= 0 && catCount > -100 && bunnyCount > -100 & bunnyCount <= 0){
 					Invoke("Winning",1f);
 					if(particleTransform1 != null){

@@ -56,8 +56,8 @@ private GameObject music;
 					if(Physics.Raycast(ray,out info)){
 						// The tapped object's name doubles as the scene name to load; objects
 						// named "lock" are locked levels.
-						currentTouchedName = info.transform.gameObject.name;
 						if(info.transform.gameObject.name != "lock"){
+						currentTouchedName = info.transform.gameObject.name;
 				popupLoading.animation.Play();
 				volumingdown = true;
 				mainMenu.thememusicplaying = false;

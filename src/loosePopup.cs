@@ -10,14 +10,14 @@ private bool playing;
 	}
 	
 	void Update () {
-		// Plays the lose sound once, when the animation first starts; with sound off, playing
-		// stays false and winningMode is not set here.
+		// Plays the lose sound once, when the animation first starts, and sets winningMode
+		// whether or not sound is on.
 		if(animation.isPlaying && !playing){
 			if(gameController.sound == 0){
 			audio.PlayOneShot(audioClip);
+			}
 			gameController.winningMode = true;
 			playing = true;
-			}
 		}
 	}
 }

@@ -221,6 +221,9 @@ public class LevelTests : GameTest
 		Assert.True(gameController.winningMode);
 		Enter(Animal("Bunny"), allGoal);
 		Assert.Equal(13000, gameController.score);
+		Enter(Animal("Bird"), birdGoal);
+		Engine.Run(1.1f);
+		Assert.Null(game.winnerPopup.animation.lastPlayed);
 	}
 
 	[Fact]
@@ -380,6 +383,7 @@ public class LevelTests : GameTest
 		Host.Button("sound", 4f);
 		Host.Button("quit", 6f);
 		Engine.Frame();
+		Assert.Equal(1f, AudioListener.volume);
 		Assert.Contains("high score:", GUI.labels);
 		Input.PressKey(KeyCode.Escape);
 		Engine.Frame();
