@@ -36,7 +36,7 @@ public class FirstSeasonCompleteScript : MonoBehaviour {
 		// at 9.5 seconds.
 		Invoke("CreateFirst",1f);
 		Invoke("CreateSecond",1.5f);
-		Invoke("CreateThree",2f);
+		Invoke("CreateThird",2f);
 		Invoke("CreateFourth",7f);
 		Invoke("LoadMain",9.5f);
 	}
@@ -54,7 +54,7 @@ public class FirstSeasonCompleteScript : MonoBehaviour {
 		Instantiate(particle,transform2.transform.position,transform2.transform.rotation);
 	}
 	
-	void CreateThree(){
+	void CreateThird(){
 		Instantiate(particle1,transform3.transform.position,transform3.transform.rotation);
 	}
 	

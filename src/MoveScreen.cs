@@ -237,7 +237,7 @@ void TapSelect ()
 					if(desthit.transform.gameObject.name == "close") {
 						pausePopup.animation.Play("pauseMenuOut");
 						// winningMode is cleared 0.25 s later, while the pause menu animates out.
-						Invoke("WinningModeTrue",0.25f);
+						Invoke("WinningModeFalse",0.25f);
 						if(helpPopup != null)
 						{
 							helpPopup.animation.Play("help_in");
@@ -431,7 +431,7 @@ void TapSelect ()
 		Application.LoadLevel(prevLevel);
 	}
 
-	void WinningModeTrue ()
+	void WinningModeFalse ()
 	{
 		gameController.winningMode = false;
 	}

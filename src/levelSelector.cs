@@ -63,14 +63,14 @@ private GameObject music;
 				mainMenu.thememusicplaying = false;
 				// The one-second delay lets the loading popup and volume fade play before the
 				// scene changes.
-				Invoke("LoadLevel1",1f);
+				Invoke("LoadTouchedLevel",1f);
 						}
 					}
 
 				}
 		}
 	}
-	void LoadLevel1(){
+	void LoadTouchedLevel(){
 		music = GameObject.Find("ThemeMusic(Clone)");
 		// Clearing wasmusic lets the theme music start again next time the level list opens.
 		mainMenu.wasmusic = false;
