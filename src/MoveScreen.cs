@@ -156,13 +156,13 @@ public class MoveScreen : MonoBehaviour {
 
 void TapSelect ()
 {
-	foreach(Touch Tap in Input.touches) { 
+	foreach(Touch touch in Input.touches) { 
 			// A touch only counts as a tap if less than 0.2 s of dragging has built up. Drags
 			// longer than that never select.
-			if(Tap.phase == TouchPhase.Ended && touchingTime < 0.2f) {
-				Ray hit11 = Camera.main.ScreenPointToRay (Tap.position);
+			if(touch.phase == TouchPhase.Ended && touchingTime < 0.2f) {
+				Ray ray = Camera.main.ScreenPointToRay (touch.position);
 				RaycastHit desthit;
-				if(Physics.Raycast(hit11, out desthit)) {
+				if(Physics.Raycast(ray, out desthit)) {
 					if(desthit.transform.gameObject.name == "delete" && !gameController.winningMode) {
 						Destroy(desthit.transform.gameObject);
 						// Destroy takes effect at the end of the frame, so the hit transform can

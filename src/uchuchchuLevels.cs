@@ -6,9 +6,9 @@ public class uchuchchuLevels : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	// Shows progress within a world of 20 levels; for example level 27 with ayiruv 20 reads 7/20.
-	int a = PreviewLabs.PlayerPrefs.GetInt("level");
-		a = a - ayiruv;
-		GetComponent<TextMesh>().text = "" + a +"/20";
+	int level = PreviewLabs.PlayerPrefs.GetInt("level");
+		level = level - ayiruv;
+		GetComponent<TextMesh>().text = "" + level +"/20";
 	}
 	
 	// Update is called once per frame
