@@ -14,9 +14,8 @@ public GameObject score;
 			Instantiate(destroyParticle,transform.position,transform.rotation);
 			Destroy(this.gameObject);
 		}
-		Vector3 relVeloSound = collision.relativeVelocity;
 		// Hits exactly equal to magnitude neither break the fruit nor play the sound.
-		if(relVeloSound.magnitude < magnitude){
+		if(relVelo.magnitude < magnitude){
 		if(collision.relativeVelocity.magnitude > 4f){
 			if(gameController.sound == 0){
 		audio.Play();

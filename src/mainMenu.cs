@@ -270,11 +270,7 @@ public class mainMenu : MonoBehaviour {
 					{
 
 						PreviewLabs.PlayerPrefs.Flush();
-#if UNITY_IOS && !UNITY_EDITOR
 						Application.Quit();
-#else
-						Application.Quit();
-#endif
 					}
 					if((hit.transform.gameObject.name == "spring" && popupvalue == 0) || (hit.transform.gameObject.name == "spring1" && popupvalue == 0))
 					{
