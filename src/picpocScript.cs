@@ -137,11 +137,6 @@ public class picpocScript : MonoBehaviour {
 			Invoke ("EyePlay", Random.Range (6, 15));
 			eyebool = false;
 		}
-
-		if (eyebool == true) {
-						Invoke ("EyePlay", Random.Range (6, 15));
-						eyebool = false;
-				}
 		// Mouth is optional; with no mouth object no mouth animation is ever scheduled.
 		if (mouthbool == true && mouth != null) {
 			Invoke ("MouthPlay", Random.Range (6, 20));
